@@ -23,7 +23,8 @@ namespace LEDControlLibrary
 			this._blink_color = Color.Transparent;
 			this._blinked = false;
 
-			this._timer = new Timer();
+			this.components = new System.ComponentModel.Container();
+			this._timer = new Timer(this.components);
 			this._timer.Interval = 500;
 			this._timer.Enabled = false;
 			this._timer.Tick += this.OnTimerTick;
@@ -74,6 +75,12 @@ namespace LEDControlLibrary
 			set
 			{
 				this._timer.Enabled = value;
+				if (!value)
+				{
+					this._blinked = false;
+					this._draw_color = this.StatusColor;
+					this.Invalidate();
+				}
 			}
 		}
 
@@ -116,7 +123,10 @@ namespace LEDControlLibrary
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			Rectangle ellipse = this.ClientRectangle;
-			e.Graphics.FillEllipse(new SolidBrush(this._draw_color), ellipse);
+			using (SolidBrush brush = new SolidBrush(this._draw_color))
+			{
+				e.Graphics.FillEllipse(brush, ellipse);
+			}
 			e.Graphics.DrawImageUnscaledAndClipped(Resources.Led16x16, ellipse);
 		}
 

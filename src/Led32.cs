@@ -42,7 +42,8 @@ namespace LEDControlLibrary
 			this._blink_color = Color.Transparent;
 			this._blinked = false;
 
-			this._timer = new Timer();
+			this.components = new System.ComponentModel.Container();
+			this._timer = new Timer(this.components);
 			this._timer.Interval = 500;
 			this._timer.Enabled = false;
 			this._timer.Tick += this.OnTimerTick;
@@ -93,6 +94,12 @@ namespace LEDControlLibrary
 			set
 			{
 				this._timer.Enabled = value;
+				if (!value)
+				{
+					this._blinked = false;
+					this._draw_color = this.StatusColor;
+					this.Invalidate();
+				}
 			}
 		}
 
@@ -137,7 +144,10 @@ namespace LEDControlLibrary
 			// same rectangle.
 			ellipse.Height -= 2;
 			ellipse.Width -= 2;
-			e.Graphics.FillEllipse(new SolidBrush(this._draw_color), ellipse);
+			using (SolidBrush brush = new SolidBrush(this._draw_color))
+			{
+				e.Graphics.FillEllipse(brush, ellipse);
+			}
 			e.Graphics.DrawImageUnscaledAndClipped(Resources.Led32x32, ellipse);
 		}
 	}

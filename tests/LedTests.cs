@@ -60,16 +60,20 @@ namespace LEDControlLibrary.Tests
 			}
 		}
 
-		[Fact]
-		public void BlinksBetweenStatusAndBlinkColour()
+		[Theory]
+		[InlineData(typeof(Led16))]
+		[InlineData(typeof(Led20))]
+		[InlineData(typeof(Led32))]
+		public void BlinksBetweenStatusAndBlinkColour(Type type)
 		{
-			using (Led20 led = new Led20())
+			using (dynamic led = Activator.CreateInstance(type))
 			{
 				led.BlinkColor = Color.Red;
 				led.BlinkRate = 50;
 				led.Blink = true;
 				Assert.True(PumpUntil(led, Color.Red));
 				Assert.True(PumpUntil(led, Color.Lime));
+				Assert.True(PumpUntil(led, Color.Red));
 
 				led.Blink = false;
 				Stopwatch watch = Stopwatch.StartNew();
